@@ -3,9 +3,6 @@ using RoR2;
 using R2API;
 using R2API.Utils;
 using UnityEngine;
-using RoR2.Orbs;
-using UnityEngine.Networking;
-using RoR2.CharacterAI;
 
 
 
