@@ -73,8 +73,7 @@ On.RoR2.EquipmentSlot.PerformEquipmentAction += (orig, self, index) =>
                 if (index == Assets.TimeEquipmentIndex)
                 {
 
-                    self.characterBody.AddTimedBuff(BuffIndex.BeetleJuice, 12.0f);
-                    self.characterBody.AddTimedBuff(BuffIndex.PermanentCurse, 12.0f);
+                    self.characterBody.AddTimedBuff(BuffIndex.AffixBlue, 12.0f);
 
                     return true;
                 }
@@ -90,7 +89,7 @@ On.RoR2.EquipmentSlot.PerformEquipmentAction += (orig, self, index) =>
                 {
 
                     self.characterBody.AddTimedBuff(BuffIndex.crocoregen, 1.25f);
-                    self.characterBody.AddTimedBuff(BuffIndex.DeathMark, 1.5f);
+                    self.characterBody.AddTimedBuff(BuffIndex.Immune, 1.5f);
                     self.characterBody.AddTimedBuff(BuffIndex.ArmorBoost, 1.25f);
                     self.characterBody.AddTimedBuff(BuffIndex.CloakSpeed, 1.25f);
                     self.characterBody.AddTimedBuff(BuffIndex.SmallArmorBoost, 5f);

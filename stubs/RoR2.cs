@@ -12,7 +12,7 @@ namespace RoR2
     public enum BuffIndex
     {
         Cloak, CloakSpeed, AffixWhite, AffixBlue, AffixRed, AffixPoison, CooldownOnCrit, SoulCost,
-        NoCooldowns, BeetleJuice, PermanentCurse, crocoregen, DeathMark, ArmorBoost, SmallArmorBoost, EngiShield
+        NoCooldowns, crocoregen, Immune, ArmorBoost, SmallArmorBoost, EngiShield
     }
 
     public class EquipmentDef

@@ -39,8 +39,8 @@ public class PlugInTests
     [InlineData("zero", "AffixWhite 8, AffixBlue 8, AffixRed 8, AffixPoison 8")]
     [InlineData("cover", "Cloak 4.2, CloakSpeed 4.2")]
     [InlineData("galactic", "CooldownOnCrit 10, SoulCost 10, NoCooldowns 10")]
-    [InlineData("time", "BeetleJuice 12, PermanentCurse 12")]
-    [InlineData("moment", "crocoregen 1.25, DeathMark 1.5, ArmorBoost 1.25, CloakSpeed 1.25, SmallArmorBoost 5")]
+    [InlineData("time", "AffixBlue 12")]
+    [InlineData("moment", "crocoregen 1.25, Immune 1.5, ArmorBoost 1.25, CloakSpeed 1.25, SmallArmorBoost 5")]
     public void UsingEquipmentAddsItsTimedBuffs(string name, string buffs) =>
         Assert.Equal(buffs, string.Join(", ", Use(IndexOf(name), true).Select(b => Invariant($"{b.buff} {b.duration}"))));
 
